@@ -401,7 +401,7 @@ namespace Seltaria
 			}
 			
 			NativeCallback.Link( new NativeCallback[] { successCallback, failureCallback } );
-			_sdkNativeLibrary.LoginCancelUnregister(auth.toJsonString(), successCallback, failureCallback);			
+			_sdkNativeLibrary.SwitchingAnotherAccount(auth.toJsonString(), successCallback, failureCallback);			
 
 		}
 
@@ -443,7 +443,7 @@ namespace Seltaria
 			}
 			
 			NativeCallback.Link( new NativeCallback[] { successCallback, failureCallback } );
-			_sdkNativeLibrary.LoginCancelUnregister(auth.toJsonString(), successCallback, failureCallback);			
+			_sdkNativeLibrary.SwitchingAnotherAccountWithCancelUnregister(auth.toJsonString(), successCallback, failureCallback);			
 
 		}
 		

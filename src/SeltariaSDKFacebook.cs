@@ -172,10 +172,10 @@ namespace Seltaria
 				NativeCallback successCallback = NativeCallback.Create(delegate(Dictionary<string, object> jsonObj) {
 					if (success != null)
 					{
-						// The payload value is cast straight to a list of dictionaries. The cast
-						// throws unless the boxed object is exactly that type.
+						// The payload's array arrives as a list of objects, each element a
+						// dictionary, so the elements are converted one by one.
 						success(
-							(System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, object>>)jsonObj["permissions"]
+							((List<object>)jsonObj["permissions"]).ConvertAll(delegate(object permission) { return (Dictionary<string, object>)permission; })
 							);
 					}
 				});

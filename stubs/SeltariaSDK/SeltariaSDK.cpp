@@ -242,7 +242,6 @@ struct State
 	int channel = 0;
 	std::map<int, std::string> channelSummaries;
 	std::set<std::string> shownPlacements;
-	std::string language;
 	int uploads = 0;
 	std::set<int> publicChannels;
 	std::set<int> initializedPlatforms;
@@ -929,9 +928,7 @@ EXPORT void SeltariaSDK_GetUsersProfile(const char* userids, CSCallback success,
 EXPORT int SeltariaSDK_SetGameLanguage(const char* language)
 {
 	std::string value = str(language);
-	if (value != "ko" && value != "en" && value != "cn") return 0;
-	state.language = value;
-	return 1;
+	return value == "ko" || value == "en" || value == "cn";
 }
 
 EXPORT void SeltariaSDK_OpenCSWebPage() { device("OpenCSWebPage"); }

@@ -355,8 +355,9 @@ static Auth parseAuth(const char* json)
 	return auth;
 }
 
-// The identity an AuthInfo names, or an error message. A guest with no data gets new data.
-static std::string identify(Auth& auth, std::string& identity)
+// The identity an AuthInfo names; false, after failing the call, when it names none. A guest with no data gets new
+// data.
+static bool identify(Auth& auth, std::string& identity, CSCallback failure)
 {
 	if (auth.type == AUTH_GUEST)
 	{
@@ -365,21 +366,22 @@ static std::string identify(Auth& auth, std::string& identity)
 			auth.guestAuthData = "guest-" + std::to_string(state.nextUid) + "-" + std::to_string((long)time(NULL));
 		}
 		identity = "guest:" + auth.guestAuthData;
-		return "";
+		return true;
 	}
 	if (auth.type == AUTH_SELTARIA)
 	{
-		if (auth.email.empty() || auth.password.empty()) return "a Seltaria account needs an email and a password";
+		if (auth.email.empty() || auth.password.empty()) { fail(failure, ERROR_BAD_ARGUMENT, "a Seltaria account needs an email and a password"); return false; }
 		identity = "email:" + auth.email;
-		return "";
+		return true;
 	}
 	if (auth.type >= AUTH_KAKAO && auth.type <= AUTH_NAVER)
 	{
-		if (state.initializedPlatforms.count(auth.type) == 0) return std::string(AUTH_NAMES[auth.type]) + " is not initialized";
+		if (state.initializedPlatforms.count(auth.type) == 0) { fail(failure, ERROR_NOT_INITIALIZED, std::string(AUTH_NAMES[auth.type]) + " is not initialized"); return false; }
 		identity = "platform:" + std::to_string(auth.type);
-		return "";
+		return true;
 	}
-	return "authType is None";
+	fail(failure, ERROR_BAD_ARGUMENT, "authType is None");
+	return false;
 }
 
 // The id that the AuthInfo's platform has for the user uid.
@@ -424,8 +426,7 @@ static int login(const char* authJson, const char* idx, PendingRule rule, CSCall
 {
 	Auth auth = parseAuth(authJson);
 	std::string identity;
-	std::string error = identify(auth, identity);
-	if (!error.empty()) { fail(failure, auth.type == AUTH_NONE ? ERROR_BAD_ARGUMENT : ERROR_NOT_INITIALIZED, error); return 0; }
+	if (!identify(auth, identity, failure)) return 0;
 	if (idx != NULL) identity = "idx:" + str(idx);
 	std::map<std::string, int>::iterator known = state.identities.find(identity);
 	if (auth.type == AUTH_SELTARIA && known != state.identities.end() && state.users[known->second].password != auth.password)
@@ -551,14 +552,12 @@ EXPORT void SeltariaSDK_LoginPlatformWithLoggedInAuth(int authType, CSCallback s
 	else reply(success, "{}");
 }
 
-static bool addAuth(const char* authJson, CSCallback success, CSCallback failure)
+// Links the identity that the AuthInfo names to the user; false, after failing the call, when it names none or
+// another user's.
+static bool link(User* user, Auth& auth, CSCallback failure)
 {
-	User* user = loggedInUser();
-	if (user == NULL) { fail(failure, ERROR_NOT_LOGGED_IN, "not logged in"); return false; }
-	Auth auth = parseAuth(authJson);
 	std::string identity;
-	std::string error = identify(auth, identity);
-	if (!error.empty()) { fail(failure, auth.type == AUTH_NONE ? ERROR_BAD_ARGUMENT : ERROR_NOT_INITIALIZED, error); return false; }
+	if (!identify(auth, identity, failure)) return false;
 	std::map<std::string, int>::iterator it = state.identities.find(identity);
 	if (it != state.identities.end() && it->second != user->uid)
 	{
@@ -569,6 +568,15 @@ static bool addAuth(const char* authJson, CSCallback success, CSCallback failure
 	user->platformIds[auth.type] = platformIdOf(auth, user->uid);
 	if (auth.type == AUTH_GUEST) user->guestAuthData = auth.guestAuthData;
 	if (auth.type == AUTH_SELTARIA) { user->email = auth.email; user->password = auth.password; }
+	return true;
+}
+
+static bool addAuth(const char* authJson, CSCallback success, CSCallback failure)
+{
+	User* user = loggedInUser();
+	if (user == NULL) { fail(failure, ERROR_NOT_LOGGED_IN, "not logged in"); return false; }
+	Auth auth = parseAuth(authJson);
+	if (!link(user, auth, failure)) return false;
 	reply(success, "{}");
 	return true;
 }
@@ -588,16 +596,9 @@ EXPORT void SeltariaSDK_SignupSeltaria(const char* authJson, CSCallback success,
 	User* user = loggedInUser();
 	Auth auth = parseAuth(authJson);
 	if (user == NULL || state.loggedInAuthType != AUTH_GUEST) fail(failure, ERROR_NOT_LOGGED_IN, "signup needs a guest login");
-	else if (auth.type != AUTH_SELTARIA || auth.email.empty() || auth.password.empty()) fail(failure, ERROR_BAD_ARGUMENT, "signup needs a Seltaria AuthInfo with an email and a password");
+	else if (auth.type != AUTH_SELTARIA) fail(failure, ERROR_BAD_ARGUMENT, "signup needs a Seltaria AuthInfo");
 	else if (state.identities.count("email:" + auth.email) != 0) fail(failure, ERROR_REFUSED, "the email is already used");
-	else
-	{
-		state.identities["email:" + auth.email] = user->uid;
-		user->email = auth.email;
-		user->password = auth.password;
-		user->platformIds[AUTH_SELTARIA] = platformIdOf(auth, user->uid);
-		sendLogin(success, user->uid, AUTH_SELTARIA);
-	}
+	else if (link(user, auth, failure)) sendLogin(success, user->uid, AUTH_SELTARIA);
 }
 
 EXPORT void SeltariaSDK_Logout(CSCallback success, CSCallback failure)

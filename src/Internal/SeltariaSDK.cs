@@ -21,11 +21,11 @@ namespace Seltaria.Internal
     /// </summary>
     interface SeltariaSDKNativeLibrary
     {
-        // [Start or Stop] Callback messages are processed by the client.
+        // [Start] Callback messages are processed by the client.
         void UpdateCallback();
-        // [End or Stop] Callback messages are processed by the client.
+        // [End] Callback messages are processed by the client.
 
-        // [Start or Stop] Common
+        // [Start] Common
         int GetGameID();
         /// <summary>
         /// Calls returning IntPtr hand back native string memory that the caller must marshal into
@@ -35,9 +35,9 @@ namespace Seltaria.Internal
         bool InitSDK();
         void SetTestMode();
         void GameLaunched();
-        // [End or Stop] Common
+        // [End] Common
 
-        // [Start or Stop] Authorization
+        // [Start] Authorization
         void GetVersionInfo(CSCallback success, CSCallback failure);
         void TryAutoLogin(CSCallback success, CSCallback failure);
         void LoginWithUserOnDeviceIdx(string idx, string auth, CSCallback success, CSCallback failure);
@@ -76,9 +76,9 @@ namespace Seltaria.Internal
         int GetLoggedInAuthType();
         System.IntPtr GetLoggedInPlatformId();
         System.IntPtr GetLoggedInGuestAuthData();
-        // [End or Stop] Authorization
+        // [End] Authorization
 
-        // [Start or Stop] MyInfo
+        // [Start] MyInfo
         void GetGifts(CSCallback success, CSCallback failure);
         void ConsumeGift(int giftSN, CSCallback success, CSCallback failure);
         void UseCoupon(string coupon, CSCallback success, CSCallback failure);
@@ -113,9 +113,9 @@ namespace Seltaria.Internal
         void SetPushArrivedCallback(CSCallback callback);
         void RegisterRemoteNotification();
         void UnregisterRemoteNotification();
-        // [END or Stop] MyInfo
+        // [End] MyInfo
 
-        // [Start or Stop] Support Service
+        // [Start] Support Service
         System.IntPtr GetNoticeInfoList();
         /// <summary>
         /// ignoreFrequency set to true shows the notice even if its display-frequency limit would
@@ -133,9 +133,9 @@ namespace Seltaria.Internal
         void OpenCSWebPage();
         void OpenWebBrowser(string url);
         void OpenWebView(string url);
-        // [End or Stop] Support Service
+        // [End] Support Service
 
-        // [Start or Stop] MeRS
+        // [Start] MeRS
         void InitializeMeRSService(CSCallback callback);
         void UpdateMessageReceiver(CSCallback callback);
         void JoinPublicChannel(int channelNum);
@@ -145,17 +145,17 @@ namespace Seltaria.Internal
         /// names the target channel or audience.
         /// </summary>
         void SendMessage(MessageType msgType, string receiverID, string message);
-        // [End or Stop] MeRS
+        // [End] MeRS
 
-        // [Start or Stop] Platform : KaKao
+        // [Start] Platform : KaKao
         bool InitKakao(string clientID, string clientSecret);
         void GetKakaoFriends(CSCallback success, CSCallback failure);
         void SendKakaoLinkMessage(string receiver, string templateId, string jsonMetainfo, CSCallback success, CSCallback failure);
         void PostKakaoStory(string imagePath, string message, CSCallback success, CSCallback failure);
         void ShowKakaoMessageBlockDialog(CSCallback success, CSCallback failure);
-        // [End or Stop] Platform : KaKao
+        // [End] Platform : KaKao
 
-        // [Start or Stop] Platform : Facebook
+        // [Start] Platform : Facebook
         bool InitFacebook();
         void GetFacebookFriends(CSCallback success, CSCallback failure);
         void SendFacebookRequestWithRequestDialog(string param, string message, string title, CSCallback success, CSCallback failure);
@@ -163,15 +163,15 @@ namespace Seltaria.Internal
         bool IsFacebookGrantedPermission(string permissionName);
         void GetFacebookPermissions(CSCallback success, CSCallback failure);
         void ReAskFacebookDeclinedPermission(string permissionName, CSCallback success, CSCallback failure);
-        // [End or Stop] Platform : Facebook
+        // [End] Platform : Facebook
 
-        // [Start or Stop] Platform : Google Plus
+        // [Start] Platform : Google Plus
         bool InitGooglePlus();
-        // [End or Stop] Platform : Google Plus
+        // [End] Platform : Google Plus
 
-        // [Start or Stop] Platform : Naver
+        // [Start] Platform : Naver
         bool InitNaver(string clientID, string clientSecret, string clientName, string redirectURL);
-        // [End or Stop] Platform : Naver
+        // [End] Platform : Naver
 
     }
 }

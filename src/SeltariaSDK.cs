@@ -117,7 +117,7 @@ namespace Seltaria
 			IntPtr ptr = _sdkNativeLibrary.GetClientKey();
 			// A zero pointer from native means there is no value. Returning "" keeps the result
 			// from ever being null, since PtrToStringAnsi gives null for a zero pointer.
-			if(ptr.ToInt64() == 0)
+			if(ptr == IntPtr.Zero)
 			{
 				return "";
 			}else
@@ -760,7 +760,7 @@ namespace Seltaria
 			get {
 				IntPtr ptr = _sdkNativeLibrary.GetLoggedInGuestAuthData();
 				// A zero pointer maps to "" so the property never returns null.
-				if(ptr.ToInt64() == 0)
+				if(ptr == IntPtr.Zero)
 				{
 					return "";
 				}else
@@ -1374,7 +1374,7 @@ namespace Seltaria
 		{
 			// A zero pointer maps to "". Otherwise the raw JSON text is returned unparsed.
 			IntPtr ptr = _sdkNativeLibrary.GetNoticeInfoList();
-			if(ptr.ToInt64() == 0)
+			if(ptr == IntPtr.Zero)
 			{
 				return "";
 			}else

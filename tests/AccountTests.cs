@@ -31,7 +31,7 @@ namespace Seltaria.Tests
 		public void LoginAsGuestAndAsSeltariaAccountSetsTheLoginState()
 		{
 			int guest = Login(new AuthInfo(AuthType.Guest));
-			Assert.Equal(0, loginInfos["authType"]);
+			Assert.Equal((int)AuthType.Guest, loginInfos["authType"]);
 			Assert.True(sdk.IsGuest);
 			Assert.Equal(guest, sdk.LoggedInUserId);
 			Assert.Equal(AuthType.Guest, sdk.LoggedInAuthType);

@@ -19,7 +19,7 @@ namespace Seltaria.Tests
 			sdk.MeRS.SendMessage(MessageType.PUBLIC, "8", "nobody joined eight");
 			Frames(2);
 			Assert.Equal(2, received.Count);
-			Assert.Equal(0, received[0]["type"]);
+			Assert.Equal((int)MessageType.PRIVATE, received[0]["type"]);
 			Assert.Equal(me.ToString(), received[0]["senderID"]);
 			Assert.Equal("hello me", received[0]["message"]);
 			Assert.Equal("7", received[1]["receiverID"]);
